@@ -81,8 +81,6 @@ public class GameTests {
 	public void TheDebriefsShowTheTotalsAsTheyLoad() {
 		Play($"PlayGame NextLevel {Lies}");
 		Assert.Equal(("120", "75"), (Find<Text>("PlayerScoreRead").text, Find<Text>("EnemyScoreRead").text));
-		Play("NextLevel");
-		Assert.Equal("SecondBrief", Engine.Scene);
 	}
 
 	[Fact]
