@@ -28,6 +28,7 @@ public class ButtonController : MonoBehaviour {
 	private float EnemyScoreFLT; 	//Used this to call float score value when the end of level happens
 
 	private int RoundNumber;		//Round Number for determining text to output
+	private bool LevelEnding;		//Set once the end of level wait has started
 
 
 	public int TruthCount;		//Truth counter
@@ -175,9 +176,9 @@ public class ButtonController : MonoBehaviour {
 		else if (EnemyScoreFLT > EnemyScoreNewFLT) {
 			EnemyScoreFLT = EnemyScoreFLT - 1f;
 		}
-		// This holds on every frame after the end, so StartCoroutine is called again each frame
-		// while LevelComplete waits.
-		if (RoundNumber >= 4 && PlayerScoreFLT == PlayerScoreNewFLT && EnemyScoreFLT == EnemyScoreNewFLT) { // If game over and both scores are updated
+		// LevelEnding keeps this to one wait, so LevelComplete runs once a level.
+		if (RoundNumber >= 4 && PlayerScoreFLT == PlayerScoreNewFLT && EnemyScoreFLT == EnemyScoreNewFLT && !LevelEnding) { // If game over and both scores are updated
+			LevelEnding = true;
 			StartCoroutine (LevelWait ()); //Wait a second and end level. (To make it look cooler.)
 		}
 
